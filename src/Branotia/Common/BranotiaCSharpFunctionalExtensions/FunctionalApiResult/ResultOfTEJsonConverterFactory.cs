@@ -41,6 +41,7 @@ namespace Branotia.Common.BranotiaCSharpFunctionalExtensions.FunctionalApiResult
     {
         public override Result<TValue, TError> Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {
+            var start = reader;
             try
             {
                 // Reading through the transfer shape keeps this converter out of the recursion,
@@ -52,6 +53,8 @@ namespace Branotia.Common.BranotiaCSharpFunctionalExtensions.FunctionalApiResult
             {
                 // Malformed JSON does not propagate as an exception; it becomes a failure whose
                 // error is default(TError), which is null for reference types.
+                reader = start;
+                reader.TrySkip();
                 return Result.Failure<TValue, TError>(default(TError));
             }
         }
